@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// Gyro-only look: yaw goes on player, pitch on this object. Rates are added each frame without
+/// multiplying by deltaTime.
+/// </summary>
+public class GyroCtrl : MonoBehaviour {
+
+    public GameObject player;
+
+    public float verRotateRate;
+    public float horRotateRate;
+
+    public float rotationX;
+    public float rotationY;
+
+    public float sensitivity=1f;
+
+    public float minimumY = -60f;
+    public float maximumY = 60f;
+
+    // Use this for initialization
+    void Start () {
+        Input.gyro.enabled = true;
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        horRotateRate = Input.gyro.rotationRateUnbiased.y;
+        verRotateRate = Input.gyro.rotationRateUnbiased.x;
+
+        rotationX += horRotateRate * sensitivity;
+        rotationY += verRotateRate * sensitivity;
+
+        rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);
+
+        // Yaw is negated here rather than when the rate is read, which gives the same result as
+        // the sign flip in CameraCtrl. Only pitch is clamped.
+        player.transform.localEulerAngles = new Vector3(0, -rotationX, 0);
+        transform.localEulerAngles = new Vector3(-rotationY, 0, 0);
+    }
+}
