@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Move2 : MonoBehaviour {
+public class ETCmove : MonoBehaviour {
     public float WalkSpeed = 5f; //步行速度  
     public float RunSpeed = 8f;//跑步速度  
     public float Speed;
