@@ -124,14 +124,21 @@ namespace UnityEngine
 
         public static void SetFloat(string key, float value)
         {
-            values[key] = value;
-            Save();
+            Set(key, value);
         }
 
         public static void SetString(string key, string value)
         {
-            values[key] = value;
-            Save();
+            Set(key, value);
+        }
+
+        static void Set(string key, object value)
+        {
+            if (!values.TryGetValue(key, out object old) || !old.Equals(value))
+            {
+                values[key] = value;
+                Save();
+            }
         }
     }
 
