@@ -189,7 +189,7 @@ public class MenuTests : SceneTest
     [Fact]
     public void PlayerDateSaveStoresWhatItReadsUnderItsKeys()
     {
-        Host.Register("SaveScene", () =>
+        Load(() =>
         {
             UICtrl settings = new GameObject("UI").AddComponent<UICtrl>();
             settings.enabled = false;
@@ -203,9 +203,6 @@ public class MenuTests : SceneTest
             quit.AddComponent<Button>();
             new GameObject("PlayerDateSave").AddComponent<PlayerDateSave>().quit = quit.GetComponent<Button>();
         });
-        Host.Reset();
-        Host.Start("SaveScene");
-        Host.Frame();
         Host.Click("quit");
 
         Assert.Equal(0.5f, PlayerPrefs.GetFloat("灵敏度"));

@@ -20,6 +20,15 @@ public abstract class SceneTest : IDisposable
         Program.Begin(output);
     }
 
+    // Loads a scene that the builder makes, as a scene file would, and plays its first frame.
+    protected static void Load(Action builder)
+    {
+        Host.Reset();
+        Host.Register("Parts", builder);
+        Host.Start("Parts");
+        Host.Frame();
+    }
+
     protected static void Run(params string[] commands)
     {
         foreach (string command in commands)

@@ -21,7 +21,7 @@ namespace Puppet3D
 			if(Input.GetAxis(axisName) < 0)
 			{
 				_animator.SetFloat("Speed", 1f);
-				transform.position += transform.right * speed * Time.deltaTime;
+				transform.position -= transform.right * speed * Time.deltaTime;
 			}
 			else if(Input.GetAxis(axisName) > 0)
 			{
