@@ -209,12 +209,6 @@ namespace UnityEngine
             Input.axes[axisName] = value;
         }
 
-        public static void SetScreen(int width, int height)
-        {
-            Screen.width = width;
-            Screen.height = height;
-        }
-
         // Components of that type on visible objects, oldest first.
         public static List<T> VisibleComponents<T>()
         {

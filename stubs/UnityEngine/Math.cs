@@ -30,11 +30,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public static implicit operator Vector3(Vector2 v)
-        {
-            return new Vector3(v.x, v.y, 0);
-        }
-
         public override bool Equals(object other)
         {
             return other is Vector2 v && this == v;
@@ -99,11 +94,6 @@ namespace UnityEngine
         public static bool operator !=(Vector3 a, Vector3 b)
         {
             return !(a == b);
-        }
-
-        public static implicit operator Vector2(Vector3 v)
-        {
-            return new Vector2(v.x, v.y);
         }
 
         public static Vector3 Scale(Vector3 a, Vector3 b)
@@ -292,8 +282,6 @@ namespace UnityEngine
 
     public struct Bounds
     {
-        public Vector3 center;
-        public Vector3 size;
     }
 
     public static class Mathf
