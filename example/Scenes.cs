@@ -131,14 +131,7 @@ public static class Scenes
         AssaultUI ui = hud.AddComponent<AssaultUI>();
         ui.click = new AudioClip();
         ui.cameratouchpad = CameraPad(hud);
-        ui.fireIm = UI("fireIm", hud, 0, 0).AddComponent<Image>();
-        ui.aimIm = UI("aimIm", hud, 0, 0).AddComponent<Image>();
-        ui.aimoutIm = UI("aimoutIm", hud, 0, 0, 0).AddComponent<Image>();
-        ui.firebutton = Pad("firebutton", hud, 0, 0);
-        ui.aimbutton = MakeButton("aimbutton", hud, 0, 0);
-        ui.aimoutbutton = MakeButton("aimoutbutton", hud, 0, 0, 0);
-        ETCTouchPad aimPad = Pad("aimPad", hud, 0, 0, 0);
-        ui.fbutton = UI("FButton", hud, 0, 0).AddComponent<ETCButton>();
+        ETCTouchPad aimPad = FireAndAimControls(hud, out ui.fireIm, out ui.aimIm, out ui.aimoutIm, out ui.firebutton, out ui.aimbutton, out ui.aimoutbutton, out ui.fbutton);
         ui.moveJoy = UI("Assauletjoy", hud, 0, 0).AddComponent<ETCJoystick>();
         PauseButtons(hud, out ui.setbutton, out ui.homebutton, out ui.continuebutton);
         ui.buttonused = Label("子弹消耗", hud, "", -800, 450);
@@ -186,14 +179,7 @@ public static class Scenes
         BotUICtrl ui = hud.AddComponent<BotUICtrl>();
         ui.click = new AudioClip();
         ETCTouchPad cameraPad = CameraPad(hud);
-        ui.fireIm = UI("fireIm", hud, 0, 0).AddComponent<Image>();
-        ui.aimIm = UI("aimIm", hud, 0, 0).AddComponent<Image>();
-        ui.aimoutIm = UI("aimoutIm", hud, 0, 0, 0).AddComponent<Image>();
-        ui.firebutton = Pad("firebutton", hud, 0, 0);
-        ui.aimbutton = MakeButton("aimbutton", hud, 0, 0);
-        ui.aimoutbutton = MakeButton("aimoutbutton", hud, 0, 0, 0);
-        ETCTouchPad aimPad = Pad("aimPad", hud, 0, 0, 0);
-        ui.fbutton = UI("FButton", hud, 0, 0).AddComponent<ETCButton>();
+        ETCTouchPad aimPad = FireAndAimControls(hud, out ui.fireIm, out ui.aimIm, out ui.aimoutIm, out ui.firebutton, out ui.aimbutton, out ui.aimoutbutton, out ui.fbutton);
         UI("HandGunButton", hud, 700, 300).AddComponent<ETCButton>();
         UI("AssaultButton", hud, 800, 300).AddComponent<ETCButton>();
         ui.moveJoy = UI("Move", hud, 0, 0).AddComponent<ETCJoystick>();
@@ -253,14 +239,7 @@ public static class Scenes
         hud.AddComponent<Zhunxin>().crosshair = new Texture2D();
         ui.click = new AudioClip();
         ui.cameratouchpad = CameraPad(hud);
-        ui.fireIm = UI("fireIm", hud, 0, 0).AddComponent<Image>();
-        ui.aimIm = UI("aimIm", hud, 0, 0).AddComponent<Image>();
-        ui.aimoutIm = UI("aimoutIm", hud, 0, 0, 0).AddComponent<Image>();
-        ui.firebutton = Pad("firebutton", hud, 0, 0);
-        ui.aimbutton = MakeButton("aimbutton", hud, 0, 0);
-        ui.aimoutbutton = MakeButton("aimoutbutton", hud, 0, 0, 0);
-        ETCTouchPad aimPad = Pad("aimPad", hud, 0, 0, 0);
-        ui.fbutton = UI("FButton", hud, 0, 0).AddComponent<ETCButton>();
+        ETCTouchPad aimPad = FireAndAimControls(hud, out ui.fireIm, out ui.aimIm, out ui.aimoutIm, out ui.firebutton, out ui.aimbutton, out ui.aimoutbutton, out ui.fbutton);
         ui.moveJoy = UI("Move", hud, 0, 0).AddComponent<ETCJoystick>();
         PauseButtons(hud, out ui.setbutton, out ui.homebutton, out ui.continuebutton);
         ui.timeText = Label("timeText", hud, "", -800, 450);
@@ -356,6 +335,20 @@ public static class Scenes
         ETCTouchPad pad = Pad("cameraCtrl", hud, 480, 0);
         pad.GetComponent<RectTransform>().sizeDelta = new Vector2(960, 1080);
         return pad;
+    }
+
+    // The fire, aim and side controls that the rifle, reaction and sniper HUDs share; the aim-out
+    // controls and the aim pad start hidden. Returns the aim pad.
+    static ETCTouchPad FireAndAimControls(GameObject hud, out Image fireIm, out Image aimIm, out Image aimoutIm, out ETCTouchPad firebutton, out Button aimbutton, out Button aimoutbutton, out ETCButton fbutton)
+    {
+        fireIm = UI("fireIm", hud, 0, 0).AddComponent<Image>();
+        aimIm = UI("aimIm", hud, 0, 0).AddComponent<Image>();
+        aimoutIm = UI("aimoutIm", hud, 0, 0, 0).AddComponent<Image>();
+        firebutton = Pad("firebutton", hud, 0, 0);
+        aimbutton = MakeButton("aimbutton", hud, 0, 0);
+        aimoutbutton = MakeButton("aimoutbutton", hud, 0, 0, 0);
+        fbutton = UI("FButton", hud, 0, 0).AddComponent<ETCButton>();
+        return Pad("aimPad", hud, 0, 0, 0);
     }
 
     static void PauseButtons(GameObject hud, out Button setbutton, out Button homebutton, out Button continuebutton)
