@@ -489,14 +489,7 @@ namespace UnityEngine
         // The oldest live object of that name that a touch can reach.
         static GameObject Visible(string name)
         {
-            foreach (GameObject go in objects)
-            {
-                if (go.Live && go.name == name && IsVisible(go))
-                {
-                    return go;
-                }
-            }
-            return null;
+            return Find(go => go.name == name && IsVisible(go));
         }
 
         // Neither it nor a parent is scaled to zero or under a switched-off canvas.

@@ -95,7 +95,7 @@ namespace UnityEngine
             float best = maxDistance;
             foreach (GameObject go in Host.LiveObjects())
             {
-                foreach (Component c in go.components.ToArray())
+                foreach (Component c in go.components)
                 {
                     if (c is Collider collider && collider.enabled && !collider.destroyed)
                     {
