@@ -24,7 +24,8 @@ public class AssaultCtrl : MonoBehaviour
 
     public int b, h;
     float x, y, cd, timer, ltimer;
-    bool IsFire, IsAim, IsAimFire;
+    bool IsFire, IsAimFire;
+    public bool IsAim;
     void Start()
     {
         camerapad.onTouchStart.AddListener(CameraOnDown);
@@ -208,12 +209,12 @@ public class AssaultCtrl : MonoBehaviour
         if (hit.collider.tag == "Enemy")
         {
             s += 1;
-            // Respawns the enemy at local x -3 to 3, y 1 to 2.5, z -13 to -10.
-            hit.collider.transform.localPosition = new Vector3(UnityEngine.Random.Range(-3f, 3f), UnityEngine.Random.Range(1f, 2.5f), UnityEngine.Random.Range(-13f, -10f));
             GameObject g = Instantiate(boom) as GameObject;
             GameObjpool pool = GameObjpool.GetInstance();
             pool.MyInstantiate(g);
             g.transform.localPosition = hit.collider.transform.localPosition;
+            // Respawns the enemy at local x -3 to 3, y 1 to 2.5, z -13 to -10.
+            hit.collider.transform.localPosition = new Vector3(UnityEngine.Random.Range(-3f, 3f), UnityEngine.Random.Range(1f, 2.5f), UnityEngine.Random.Range(-13f, -10f));
             AudioSource.PlayClipAtPoint(hitClip, transform.localPosition, 1f);
         }else{
             Debug.Log("sheji");

@@ -78,8 +78,8 @@ public class AssaultUI : MonoBehaviour
 
     private void OnClickH3()
     {
-        // Restores timeScale and re-enables the scripts that OnClickH1 switched off; the two lists
-        // must stay in step.
+        // Restores timeScale and re-enables the scripts that OnClickH1 switched off, the crosshair
+        // only when not aiming; the two lists must stay in step.
         Time.timeScale = 1.0f;
         AudioSource.PlayClipAtPoint(click, GameObject.Find("Assault_Rifle_01_FPSController").transform.localPosition, 1.0f);
         setbutton.transform.localScale = new Vector3(1, 1, 1);
@@ -87,7 +87,7 @@ public class AssaultUI : MonoBehaviour
         continuebutton.transform.localScale = new Vector3(0, 0, 0);
         GameObject.Find("Gun Camera").GetComponent<CameraCtrl>().enabled = true;
         GameObject.Find("Assault_Rifle_01_FPSController").GetComponent<Assaultmove>().enabled = true;
-        GameObject.Find("Assault_Rifle_01_FPSController").GetComponent<Zhunxin>().enabled = true;
+        GameObject.Find("Assault_Rifle_01_FPSController").GetComponent<Zhunxin>().enabled = !GameObject.Find("Assault_Rifle_01_FPSController").GetComponent<AssaultCtrl>().IsAim;
         GameObject.Find("Assault_Rifle_01_FPSController").GetComponent<AssaultCtrl>().enabled = true;
     }
     // Update is called once per frame

@@ -32,7 +32,7 @@ public class BotAssault : MonoBehaviour
     public int b;//子弹消耗值
     public int h; //击中加分值
     private bool IsFire; //触屏射击触发
-    private bool IsAim; //启动瞄准
+    public bool IsAim; //启动瞄准
     private bool IsAimFire; //启动瞄准射击
     // Start is called before the first frame update
     void Start()
@@ -207,12 +207,12 @@ public class BotAssault : MonoBehaviour
         {
             GameObject.Find("GunUI").GetComponent<BotUICtrl>().score++;
             int difficulty = (int)GameObject.Find("难度").GetComponent<Slider>().value;
-            // Respawn range widens with difficulty: at 0 x spans -1 to 1, at 4 it spans -3 to 3; y
-            // spans 0 to 2.5 and z spans -10 to -7 in world space.
-            raycastHit.collider.transform.position = new Vector3(Random.Range(-1f- difficulty *0.5f, 1f + difficulty * 0.5f), Random.Range(0f, 2.5f), Random.Range(-10f, -7f));
             GameObject go = Instantiate(smoke);
             GameObjpool.GetInstance().MyInstantiate(go);
             go.transform.localPosition = raycastHit.collider.gameObject.transform.localPosition;
+            // Respawn range widens with difficulty: at 0 x spans -1 to 1, at 4 it spans -3 to 3; y
+            // spans 0 to 2.5 and z spans -10 to -7 in world space.
+            raycastHit.collider.transform.position = new Vector3(Random.Range(-1f- difficulty *0.5f, 1f + difficulty * 0.5f), Random.Range(0f, 2.5f), Random.Range(-10f, -7f));
             AudioSource.PlayClipAtPoint(hitClip, this.transform.position, 1.0f);
         }
         else

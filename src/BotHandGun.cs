@@ -22,6 +22,12 @@ public class BotHandGun : MonoBehaviour
 
     private void FireOnDown()
     {
+        // Awake adds this listener even while the script is disabled, so a disabled handgun
+        // ignores the touch.
+        if (!enabled)
+        {
+            return;
+        }
         firebutton.transform.localPosition = cameraCtrl.transform.localPosition;
         firebutton.transform.localScale = cameraCtrl.transform.localScale;
         firebutton.GetComponent<RectTransform>().sizeDelta = cameraCtrl.GetComponent<RectTransform>().sizeDelta;
@@ -88,12 +94,12 @@ public class BotHandGun : MonoBehaviour
         {
             GameObject.Find("GunUI").GetComponent<BotUICtrl>().score++;
             int difficulty = (int)GameObject.Find("难度").GetComponent<Slider>().value;
-            // Same ranges as the rifle respawn, but applied as localPosition, so the target lands
-            // relative to its parent rather than in world space.
-            raycastHit.collider.transform.localPosition = new Vector3(Random.Range(-1f - difficulty * 0.5f, 1f + difficulty * 0.5f), Random.Range(0f, 2.5f), Random.Range(-10f, -7f));
             GameObject go = Instantiate(smoke);
             GameObjpool.GetInstance().MyInstantiate(go);
             go.transform.localPosition = raycastHit.collider.gameObject.transform.localPosition;
+            // Same ranges as the rifle respawn, but applied as localPosition, so the target lands
+            // relative to its parent rather than in world space.
+            raycastHit.collider.transform.localPosition = new Vector3(Random.Range(-1f - difficulty * 0.5f, 1f + difficulty * 0.5f), Random.Range(0f, 2.5f), Random.Range(-10f, -7f));
             AudioSource.PlayClipAtPoint(hitClip, player.transform.localPosition, 1.0f);
         }
         else

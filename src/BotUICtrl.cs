@@ -86,7 +86,8 @@ public class BotUICtrl : MonoBehaviour {
     }
     void OnClickH3()
     {
-        // Resuming reverses each effect of OnClickH1.
+        // Resuming reverses each effect of OnClickH1, enabling only the weapon that is shown and
+        // the crosshair only when not aiming.
         Time.timeScale = 1;
         AudioSource.PlayClipAtPoint(click, GameObject.Find("FPSCtrl").transform.localPosition, 1.0f);
         setbutton.transform.localScale = new Vector3(1, 1, 1);
@@ -94,9 +95,9 @@ public class BotUICtrl : MonoBehaviour {
         continuebutton.transform.localScale = new Vector3(0, 0, 0);
         GameObject.Find("Gun Camera").GetComponent<CameraCtrl>().enabled = true;
         GameObject.Find("FPSCtrl").GetComponent<ETCmove>().enabled = true;
-        GameObject.Find("FPSCtrl").GetComponent<Zhunxin>().enabled = true;
-        GameObject.Find("FPSCtrl").GetComponent<BotAssault>().enabled = true;
-        GameObject.Find("FPSCtrl").GetComponent<BotHandGun>().enabled = true;
+        GameObject.Find("FPSCtrl").GetComponent<Zhunxin>().enabled = !GameObject.Find("FPSCtrl").GetComponent<BotAssault>().IsAim;
+        GameObject.Find("FPSCtrl").GetComponent<BotAssault>().enabled = assault.transform.localScale != Vector3.zero;
+        GameObject.Find("FPSCtrl").GetComponent<BotHandGun>().enabled = handgun.transform.localScale != Vector3.zero;
     }
 
     private void Update()

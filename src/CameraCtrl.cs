@@ -78,12 +78,12 @@ public class CameraCtrl : MonoBehaviour {
             gyroYsensitivity = 0;
         }
        
-            // Gyro rates are added every frame without multiplying by deltaTime, so the amount of
-            // turn depends on the frame rate.
+            // Gyro rates are in radians per second, so each frame adds its deltaTime's turn in
+            // degrees.
             horRotateRate = -1f * Input.gyro.rotationRateUnbiased.y;
             verRotateRate = Input.gyro.rotationRateUnbiased.x;
-            rotationX += horRotateRate * gyroXsensitivity;
-            rotationY += verRotateRate * gyroYsensitivity;
+            rotationX += horRotateRate * gyroXsensitivity * Mathf.Rad2Deg * Time.deltaTime;
+            rotationY += verRotateRate * gyroYsensitivity * Mathf.Rad2Deg * Time.deltaTime;
         
 
         rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);

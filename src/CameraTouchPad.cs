@@ -56,12 +56,13 @@ public class CameraTouchPad : MonoBehaviour
             rotationY += v * sensitivity;
         }
 
-        // The gyro always contributes here and uses the touch sensitivity. Yaw is sign-flipped, as
+        // The gyro always contributes here and uses the touch sensitivity; its rates are in radians
+        // per second, so each frame adds its deltaTime's turn in degrees. Yaw is sign-flipped, as
         // in CameraCtrl.
         horRotateRate = -1f * Input.gyro.rotationRateUnbiased.y;
         verRotateRate = Input.gyro.rotationRateUnbiased.x;
-        rotationX += horRotateRate * sensitivity;
-        rotationY += verRotateRate * sensitivity;
+        rotationX += horRotateRate * sensitivity * Mathf.Rad2Deg * Time.deltaTime;
+        rotationY += verRotateRate * sensitivity * Mathf.Rad2Deg * Time.deltaTime;
 
         // Only pitch is clamped to the range -60 to 60; yaw accumulates without limit.
         rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);

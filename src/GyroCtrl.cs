@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Gyro-only look: yaw goes on player, pitch on this object. Rates are added each frame without
-/// multiplying by deltaTime.
+/// Gyro-only look: yaw goes on player, pitch on this object. Rates are in radians per second, so
+/// each frame adds its deltaTime's turn in degrees.
 /// </summary>
 public class GyroCtrl : MonoBehaviour {
 
@@ -29,8 +29,8 @@ public class GyroCtrl : MonoBehaviour {
         horRotateRate = Input.gyro.rotationRateUnbiased.y;
         verRotateRate = Input.gyro.rotationRateUnbiased.x;
 
-        rotationX += horRotateRate * sensitivity;
-        rotationY += verRotateRate * sensitivity;
+        rotationX += horRotateRate * sensitivity * Mathf.Rad2Deg * Time.deltaTime;
+        rotationY += verRotateRate * sensitivity * Mathf.Rad2Deg * Time.deltaTime;
 
         rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);
 

@@ -25,11 +25,11 @@ public class MapChager : MonoBehaviour
         rx = Input.gyro.rotationRateUnbiased.x;
         ry = Input.gyro.rotationRateUnbiased.y;
         rz = Input.gyro.rotationRateUnbiased.z;
-        // Rates are in radians per second and are added once per frame without deltaTime, so speed
-        // sets the gain per frame.
-        rotationX += rx * speed;
-        rotationY += ry * speed;
-        rotationZ += rz * speed;
+        // Rates are in radians per second, so each frame adds its deltaTime's turn in degrees,
+        // scaled by speed.
+        rotationX += rx * speed * Mathf.Rad2Deg * Time.deltaTime;
+        rotationY += ry * speed * Mathf.Rad2Deg * Time.deltaTime;
+        rotationZ += rz * speed * Mathf.Rad2Deg * Time.deltaTime;
         // Gyro y drives the x angle, gyro z the y angle and gyro x the z angle.
         transform.localEulerAngles = new Vector3(rotationY, rotationZ, rotationX);
     }

@@ -119,12 +119,12 @@ public class WeaponCtrl : MonoBehaviour
         if (hit.collider.tag == "Enemy")
         {
             s++;
-            // An Enemy is not removed. It jumps to a random local position with x in [-3,3], y in
-            // [1,2.5] and z in [-13,-10], and the explosion appears at that new spot.
-            hit.collider.transform.localPosition = new Vector3(Random.Range(-3f, 3f), Random.Range(1f, 2.5f), Random.Range(-13f, -10f));
                 GameObject explousion = Instantiate(boom);
                 GameObjpool.GetInstance().MyInstantiate(explousion);
                 explousion.transform.localPosition = hit.collider.transform.localPosition;
+            // An Enemy is not removed. The explosion appears where it was hit, then it jumps to a
+            // random local position with x in [-3,3], y in [1,2.5] and z in [-13,-10].
+            hit.collider.transform.localPosition = new Vector3(Random.Range(-3f, 3f), Random.Range(1f, 2.5f), Random.Range(-13f, -10f));
                 AudioSource.PlayClipAtPoint(hitClip, transform.localPosition, 1.0f);    
         }
     }

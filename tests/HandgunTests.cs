@@ -54,7 +54,7 @@ public class HandgunTests : SceneTest
 
         Assert.Equal(1, Weapon.s);
         Assert.InRange(enemy.transform.localPosition.z, -13, -10);
-        Assert.Equal(enemy.transform.localPosition, GameObject.Find("boom(Clone)").transform.localPosition);
+        Assert.Equal(new Vector3(14.5f, 1.6f, 5), GameObject.Find("boom(Clone)").transform.localPosition);
     }
 
     [Fact]

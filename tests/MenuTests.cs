@@ -79,8 +79,8 @@ public class MenuTests : SceneTest
     {
         Run("click shezhi", "click 陀螺仪关", "click tuichushezhi", "click laqianglianxi", "tilt 0 -2 0");
         Transform player = Find<Transform>("Handgun_01_FPSController");
-        // Rate 2 times slider 50 times 0.02 is 2 degrees a frame.
-        Assert.Equal(2, player.localEulerAngles.y, 3);
+        // Rate 2 times slider 50 times 0.02 is 2 radians a second, 1.91 degrees in a 60th of a second.
+        Assert.Equal(1.910f, player.localEulerAngles.y, 3);
 
         Run("click zantingjian", "click fanhuijian", "wait 1", "click shezhi", "click 陀螺仪开", "click tuichushezhi", "click laqianglianxi", "wait 1");
         Assert.Equal(0, Find<Transform>("Handgun_01_FPSController").localEulerAngles.y, 3);

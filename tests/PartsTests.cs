@@ -140,14 +140,15 @@ public class PartsTests : SceneTest
 
         Host.Tilt(new Vector3(100, 1, 3));
         Host.Frame();
-        Assert.Equal(360 - 7.7f, touchPlayer.transform.localEulerAngles.y, 3);
+        // A rate in radians per second turns rate * 180 / pi / 60 degrees in a 60th of a second.
+        Assert.Equal(352.332f, touchPlayer.transform.localEulerAngles.y, 3);
         Assert.Equal(300, Find<Transform>("touchCamera").localEulerAngles.x, 3);
-        Assert.Equal(359, gyroPlayer.transform.localEulerAngles.y, 3);
+        Assert.Equal(359.045f, gyroPlayer.transform.localEulerAngles.y, 3);
         Assert.Equal(300, Find<Transform>("gyroCamera").localEulerAngles.x, 3);
         Vector3 map = Find<Transform>("map").localEulerAngles;
-        Assert.Equal(2, map.x, 3);
-        Assert.Equal(6, map.y, 3);
-        Assert.Equal(200, map.z, 3);
+        Assert.Equal(1.910f, map.x, 3);
+        Assert.Equal(5.730f, map.y, 3);
+        Assert.Equal(190.986f, map.z, 3);
     }
 
     [Fact]

@@ -32,12 +32,13 @@ public class ReactionTests : SceneTest
         Assert.Equal(Find<Transform>("移动UI").localPosition, Find<Transform>("Move").localPosition);
 
         Transform enemy = PutEnemyAhead();
+        Vector3 spot = enemy.localPosition;
         Run("touch FButton", "release FButton", "wait 1");
 
         Assert.Equal(1, Find<BotUICtrl>("GunUI").score);
         Assert.Equal("得分：1", Find<Text>("scoreText").text);
         Assert.NotEqual(-15, enemy.position.z);
-        Assert.Equal(enemy.localPosition, GameObject.Find("smoke(Clone)").transform.localPosition);
+        Assert.Equal(spot, GameObject.Find("smoke(Clone)").transform.localPosition);
 
         enemy.position = new Vector3(5, 1.6f, -15);
         Run("touch FButton", "release FButton");
@@ -49,6 +50,7 @@ public class ReactionTests : SceneTest
     {
         Run("click fanyinglianxi", "wait 10", "touch firebutton");
         Assert.Equal(1, Rifle.b);
+        Assert.False(Find<Light>("Muzzleflash Light").enabled);
         Run("wait 5");
         Assert.Equal(1, Rifle.b);
         Run("wait 2");
@@ -85,9 +87,10 @@ public class ReactionTests : SceneTest
         Assert.True(Handgun.enabled);
         Assert.False(Rifle.enabled);
 
-        PutEnemyAhead();
+        Vector3 spot = PutEnemyAhead().localPosition;
         Run("touch firebutton");
         Assert.Equal(1, Find<BotUICtrl>("GunUI").score);
+        Assert.Equal(spot, GameObject.Find("smoke(Clone)").transform.localPosition);
         Assert.True(Find<Light>("Muzzleflash Light").enabled);
         Run("wait 10", "release firebutton");
         Assert.Equal(1, Find<BotUICtrl>("GunUI").score);
@@ -134,7 +137,7 @@ public class ReactionTests : SceneTest
         Run("click continuebutton");
         Assert.True(Find<ETCmove>("FPSCtrl").enabled);
         Assert.True(Rifle.enabled);
-        Assert.True(Handgun.enabled);
+        Assert.False(Handgun.enabled);
         Assert.True(Find<CameraCtrl>("Gun Camera").enabled);
     }
 }

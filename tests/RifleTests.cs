@@ -55,6 +55,7 @@ public class RifleTests : SceneTest
         Run("click genqianglianxi", "wait 10");
         Transform enemy = Find<Transform>("Enemy");
         Aim(enemy.position, 0.5f);
+        Vector3 spot = enemy.localPosition;
         Run("touch firebutton", "release firebutton");
 
         Assert.Equal(1, Gun.s);
@@ -62,7 +63,7 @@ public class RifleTests : SceneTest
         Assert.InRange(enemy.localPosition.x, -3, 3);
         Assert.InRange(enemy.localPosition.y, 1, 2.5f);
         Assert.InRange(enemy.localPosition.z, -13, -10);
-        Assert.Equal(enemy.localPosition, GameObject.Find("boom(Clone)").transform.localPosition);
+        Assert.Equal(spot, GameObject.Find("boom(Clone)").transform.localPosition);
 
         Aim(new Vector3(0, 20, 0), 0.5f);
         Run("wait 5", "touch firebutton", "release firebutton");

@@ -287,6 +287,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float Infinity = float.PositiveInfinity;
+        public const float Rad2Deg = (float)(180 / Math.PI);
 
         public static float Clamp(float value, float min, float max)
         {
