@@ -209,7 +209,7 @@ public class AssaultCtrl : MonoBehaviour
         if (hit.collider.tag == "Enemy")
         {
             s += 1;
-            GameObject g = Instantiate(boom) as GameObject;
+            GameObject g = Instantiate(boom);
             GameObjpool pool = GameObjpool.GetInstance();
             pool.MyInstantiate(g);
             g.transform.localPosition = hit.collider.transform.localPosition;

@@ -11,7 +11,7 @@ public class Assaultmove : MonoBehaviour
     void Start()
     {
         speed = 3;
-        FpsCtrl = (GameObject)GameObject.Find("Assault_Rifle_01_FPSController");
+        FpsCtrl = GameObject.Find("Assault_Rifle_01_FPSController");
 
         anim = GameObject.Find("arms_assault_rifle_01").GetComponent<Animator>();
         AudioS =GameObject.Find("脚步声").GetComponent<AudioSource>();

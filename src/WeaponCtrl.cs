@@ -28,7 +28,7 @@ public class WeaponCtrl : MonoBehaviour
         audioSource = GetComponent<AudioSource>();//使用unity自带组件进行访问
         // Listeners are added in Awake, so firebutton must already be assigned before this object
         // wakes.
-        firebutton.onTouchStart.AddListener(new UnityEngine.Events.UnityAction(FireOnDown));
+        firebutton.onTouchStart.AddListener(FireOnDown);
         firebutton.onTouchUp.AddListener(FireOnUp);
     }
     private void FireOnDown() {
