@@ -48,6 +48,6 @@ public class BallCreat : MonoBehaviour {
     }
     private void Creat()
     {
-        GameObject obj = Instantiate(Sphere);
+        Instantiate(Sphere);
     }
 }

@@ -209,7 +209,7 @@ public class BotAssault : MonoBehaviour
             int difficulty = (int)GameObject.Find("难度").GetComponent<Slider>().value;
             GameObject go = Instantiate(smoke);
             GameObjpool.GetInstance().MyInstantiate(go);
-            go.transform.localPosition = raycastHit.collider.gameObject.transform.localPosition;
+            go.transform.localPosition = raycastHit.collider.transform.localPosition;
             // Respawn range widens with difficulty: at 0 x spans -1 to 1, at 4 it spans -3 to 3; y
             // spans 0 to 2.5 and z spans -10 to -7 in world space.
             raycastHit.collider.transform.position = new Vector3(Random.Range(-1f- difficulty *0.5f, 1f + difficulty * 0.5f), Random.Range(0f, 2.5f), Random.Range(-10f, -7f));

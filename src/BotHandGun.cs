@@ -45,7 +45,7 @@ public class BotHandGun : MonoBehaviour
     {
         firebutton.transform.localPosition = fireImage.transform.localPosition;
         firebutton.transform.localScale = fireImage.transform.localScale;
-        firebutton.GetComponent<RectTransform>().sizeDelta = new Vector2(100, 100); ;
+        firebutton.GetComponent<RectTransform>().sizeDelta = new Vector2(100, 100);
         GameObject.Find("Muzzleflash Light").GetComponent<Light>().enabled = false;
     }
     public void Update()
@@ -96,7 +96,7 @@ public class BotHandGun : MonoBehaviour
             int difficulty = (int)GameObject.Find("难度").GetComponent<Slider>().value;
             GameObject go = Instantiate(smoke);
             GameObjpool.GetInstance().MyInstantiate(go);
-            go.transform.localPosition = raycastHit.collider.gameObject.transform.localPosition;
+            go.transform.localPosition = raycastHit.collider.transform.localPosition;
             // Same ranges as the rifle respawn, but applied as localPosition, so the target lands
             // relative to its parent rather than in world space.
             raycastHit.collider.transform.localPosition = new Vector3(Random.Range(-1f - difficulty * 0.5f, 1f + difficulty * 0.5f), Random.Range(0f, 2.5f), Random.Range(-10f, -7f));

@@ -108,9 +108,9 @@ public class HandGunCtrl : MonoBehaviour
             hit.collider.GetComponent<Rigidbody>().AddForce((hit.collider.transform.position - MainCamera.position) * 10, ForceMode.Impulse);
             // The head collider must sit at least five levels deep; its fifth ancestor is treated
             // as the target root.
-            hit.collider.transform.parent.transform.parent.transform.parent.transform.parent.transform.parent.gameObject.SetActive(false);
+            hit.collider.transform.parent.parent.parent.parent.parent.gameObject.SetActive(false);
             //击中后随机生成
-            hit.collider.transform.parent.transform.parent.transform.parent.transform.parent.transform.parent.gameObject.transform.localPosition = new Vector3(Random.Range(-7f, 7f), 0f, Random.Range(-12f, -5f));
+            hit.collider.transform.parent.parent.parent.parent.parent.localPosition = new Vector3(Random.Range(-7f, 7f), 0f, Random.Range(-12f, -5f));
         }
     }
 }

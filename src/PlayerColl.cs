@@ -33,9 +33,6 @@ public class PlayerColl : MonoBehaviour
             Debug.Log("碰撞对象: " + hit.collider.name);
 
             Debug.DrawLine(ray.origin, hit.point, Color.red);
-
-            string hitName = hit.collider.name;
-
         }
 
         // On a miss, hit stays default and its collider is null, so the else branch runs.

@@ -113,7 +113,7 @@ public class WeaponCtrl : MonoBehaviour
             explousion.transform.localPosition = GameObject.Find(clip.name).transform.localPosition;
             explousion.AddComponent<WFXDIS>(); 
             GameObjpool.GetInstance().MyDisable(clip);
-            AudioSource.PlayClipAtPoint(hitClip, ptr.transform.localPosition, 1.0f);
+            AudioSource.PlayClipAtPoint(hitClip, ptr.localPosition, 1.0f);
             Debug.Log("击中了!!!");
         }
         if (hit.collider.tag == "Enemy")

@@ -11,8 +11,7 @@ namespace Puppet3D
 
         void Start()
         {
-            string meshName = "bone";
-            _mesh = (Mesh)Resources.Load(meshName, typeof(Mesh));
+            _mesh = (Mesh)Resources.Load("bone", typeof(Mesh));
         }
 
         void Update()
@@ -27,8 +26,7 @@ namespace Puppet3D
                 // Gizmos can be drawn before Start has loaded the mesh, so it is also loaded here.
                 if (_mesh == null)
                 {
-                    string meshName = "bone";
-                    _mesh = (Mesh)Resources.Load(meshName, typeof(Mesh));
+                    _mesh = (Mesh)Resources.Load("bone", typeof(Mesh));
                 }
 
                 Gizmos.color = Color;
