@@ -15,7 +15,7 @@ public class ButtonCtrl : MonoBehaviour {
     public float X, Y;
     public AudioClip clickAudio;
 
-    ETCTouchPad touchpadID ;
+    ETCTouchPad draggedPad;
     public bool startCustom;
 
     // Use this for initialization
@@ -46,28 +46,28 @@ public class ButtonCtrl : MonoBehaviour {
     void YD()          //移动
     {
         // The pad touched most recently becomes the one Update drags.
-        touchpadID = yidongUI;
+        draggedPad = yidongUI;
         startCustom = true;
         AudioSource.PlayClipAtPoint(clickAudio, transform.position, 0.5f);
     }
 
     void SJ()          //射击
     {
-        touchpadID = shejiUI;
+        draggedPad = shejiUI;
         startCustom = true;
         AudioSource.PlayClipAtPoint(clickAudio, transform.position, 0.5f);
     }
 
     void CJ()          //侧键
     {
-        touchpadID = cejianUI;
+        draggedPad = cejianUI;
         startCustom = true;
         AudioSource.PlayClipAtPoint(clickAudio, transform.position, 0.5f);
     }
 
     void MZ()          //瞄准
     {
-        touchpadID = miaozhunUI;
+        draggedPad = miaozhunUI;
         startCustom = true;
         AudioSource.PlayClipAtPoint(clickAudio, transform.position, 0.5f);
     }
@@ -130,14 +130,14 @@ public class ButtonCtrl : MonoBehaviour {
             startCustom = false;
             shejiUI.transform.position += new Vector3(Time.deltaTime*50f, 0, 0);
         }
-        // The shown code sets startCustom true only after assigning touchpadID.
+        // startCustom is set only together with draggedPad, so the pad is never null here.
         if (startCustom)
         {
-            X = touchpadID.axisX.axisValue;
-            Y = touchpadID.axisY.axisValue;
+            X = draggedPad.axisX.axisValue;
+            Y = draggedPad.axisY.axisValue;
             // Axis values are added each frame without deltaTime, so drag speed depends on frame
             // rate.
-            touchpadID.transform.position += new Vector3(X, Y, 0);
+            draggedPad.transform.position += new Vector3(X, Y, 0);
         }
 	}
 }

@@ -11,7 +11,7 @@ public class ETCmove : MonoBehaviour {
 
     private Rigidbody playerRigidbody;
 
-    private AudioSource audiosoure;
+    private AudioSource audioSource;
     /// <summary>
     /// The listener is attached once in Awake; movement runs only when the "Move" joystick reports
     /// a non-zero vector.
@@ -20,7 +20,7 @@ public class ETCmove : MonoBehaviour {
     {
       playerRigidbody = GetComponent <Rigidbody> ();
         CCtrl= GetComponent<CharacterController>();
-        audiosoure = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
         moveJoy = ETCInput.GetControlJoystick("Move");
         moveJoy.onMove.AddListener(OnMove);
         Speed = WalkSpeed;  

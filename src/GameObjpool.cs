@@ -23,11 +23,11 @@ public class GameObjpool : MonoBehaviour
     /// Reuse ignores the argument: any pooled object is returned, and it keeps its last position
     /// instead of being placed at Vector3.zero.
     /// </summary>
-    public GameObject MyInstantiate(GameObject name)
+    public GameObject MyInstantiate(GameObject original)
     {
         if (pools.Count == 0)
         {
-            return Instantiate(name, Vector3.zero, Quaternion.identity);
+            return Instantiate(original, Vector3.zero, Quaternion.identity);
         }
         GameObject obj = pools[0];
         obj.SetActive(true);
@@ -37,9 +37,9 @@ public class GameObjpool : MonoBehaviour
     /// <summary>
     /// The list does not check for duplicates, so an object released twice can be handed out twice.
     /// </summary>
-    public void MyDisable(GameObject name)
+    public void MyDisable(GameObject obj)
     {
-        name.SetActive(false);
-        pools.Add(name);
+        obj.SetActive(false);
+        pools.Add(obj);
     }
 }

@@ -7,10 +7,10 @@ using UnityEngine.UI;
 /// </summary>
 public class PlayerDateSave : MonoBehaviour
 {
-    UICtrl UIdate;
+    UICtrl uiData;
     //保存的对象
     GameObject fireB;
-    GameObject PuspendB;
+    GameObject pauseB;
     GameObject touchB;
     //记录数据
     public float fBX;
@@ -32,9 +32,9 @@ public class PlayerDateSave : MonoBehaviour
     void Start()
     {
         //加载数据
-        UIdate = GameObject.Find("UI").GetComponent<UICtrl>();
+        uiData = GameObject.Find("UI").GetComponent<UICtrl>();
         fireB = GameObject.Find("开火键UI");
-        PuspendB = GameObject.Find("侧键UI");
+        pauseB = GameObject.Find("侧键UI");
         touchB = GameObject.Find("视角控制板UI");
         //退出时保存
         quit.onClick.AddListener(QuitSave);
@@ -43,7 +43,7 @@ public class PlayerDateSave : MonoBehaviour
 
     private void QuitSave()
     {
-        SaveDate();
+        SaveData();
     }
 
     /// <summary>
@@ -55,20 +55,20 @@ public class PlayerDateSave : MonoBehaviour
         //记录数据
          fBX = fireB.transform.localPosition.x;
          fBY = fireB.transform.localPosition.y;
-         pBX = PuspendB.transform.localPosition.x;
-         pBY = PuspendB.transform.localPosition.y;
+         pBX = pauseB.transform.localPosition.x;
+         pBY = pauseB.transform.localPosition.y;
          tBX = touchB.transform.localPosition.x;
          tBY = touchB.transform.localPosition.y;
-         lm = UIdate.linmin;
-         cc = UIdate.chicun;
-         qs = UIdate.qiusu;
+         lm = uiData.linmin;
+         cc = uiData.chicun;
+         qs = uiData.qiusu;
     }
 
     /// <summary>
     /// The PlayerPrefs keys must match the names the loader reads; renaming one makes that setting
     /// fall back to its default.
     /// </summary>
-    private void SaveDate()
+    private void SaveData()
     {
         //保存数据
         PlayerPrefs.SetFloat("灵敏度", lm);

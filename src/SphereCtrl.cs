@@ -47,13 +47,13 @@ public class SphereCtrl : MonoBehaviour
             timer += Time.deltaTime;
             if (timer >= createSpeed)
             {
-                Get();
+                Spawn();
                 timer = 0;
-                    // n advances after Get, so the first ball is named 球0.
+                    // n advances after Spawn, so the first ball is named 球0.
                     n++;
         }
     }
-    private void Get()
+    private void Spawn()
     {
         GameObject obj = Instantiate(Sp);
         obj.name = "球" + n;

@@ -16,7 +16,7 @@ public class WeaponCtrl : MonoBehaviour
     public Transform MainCamera;
     public ETCTouchPad firebutton;
     public ETCTouchPad cameraCtrl;//摄像机控制按钮
-    public GameObject fireImage;//UIUI控制按钮
+    public GameObject fireImage;//UI控制按钮
     public GameObject boom;
     /// <summary>
     /// Counts hits on both Npc and Enemy targets.
@@ -88,13 +88,13 @@ public class WeaponCtrl : MonoBehaviour
 
     private void CheckBarrier() {
 
-        Ray player = new Ray(MainCamera.position, MainCamera.forward);
+        Ray ray = new Ray(MainCamera.position, MainCamera.forward);
         // When nothing is struck, hit stays default, its collider is null and the method returns
         // below.
-        if (Physics.Raycast(player, out RaycastHit hit))
+        if (Physics.Raycast(ray, out RaycastHit hit))
         {
             print("碰撞对象: " + hit.collider.name);
-            Debug.DrawLine(player.origin, hit.point, Color.red);
+            Debug.DrawLine(ray.origin, hit.point, Color.red);
         }
         if (hit.collider == null)
         {
@@ -105,23 +105,23 @@ public class WeaponCtrl : MonoBehaviour
         {
             s++;
             // The lookup is by name, so targets need unique names to get the object that was hit.
-            GameObject clip = GameObject.Find(hit.collider.name);
-            clip.GetComponent<SphereCharge>().enabled = false;
-            GameObject explousion = Instantiate(boom);
-            GameObjpool.GetInstance().MyInstantiate(explousion);
-            explousion.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
-            explousion.transform.localPosition = GameObject.Find(clip.name).transform.localPosition;
-            explousion.AddComponent<WFXDIS>(); 
-            GameObjpool.GetInstance().MyDisable(clip);
+            GameObject ball = GameObject.Find(hit.collider.name);
+            ball.GetComponent<SphereCharge>().enabled = false;
+            GameObject explosion = Instantiate(boom);
+            GameObjpool.GetInstance().MyInstantiate(explosion);
+            explosion.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+            explosion.transform.localPosition = GameObject.Find(ball.name).transform.localPosition;
+            explosion.AddComponent<WFXDIS>(); 
+            GameObjpool.GetInstance().MyDisable(ball);
             AudioSource.PlayClipAtPoint(hitClip, ptr.localPosition, 1.0f);
             Debug.Log("击中了!!!");
         }
         if (hit.collider.tag == "Enemy")
         {
             s++;
-                GameObject explousion = Instantiate(boom);
-                GameObjpool.GetInstance().MyInstantiate(explousion);
-                explousion.transform.localPosition = hit.collider.transform.localPosition;
+                GameObject explosion = Instantiate(boom);
+                GameObjpool.GetInstance().MyInstantiate(explosion);
+                explosion.transform.localPosition = hit.collider.transform.localPosition;
             // An Enemy is not removed. The explosion appears where it was hit, then it jumps to a
             // random local position with x in [-3,3], y in [1,2.5] and z in [-13,-10].
             hit.collider.transform.localPosition = new Vector3(Random.Range(-3f, 3f), Random.Range(1f, 2.5f), Random.Range(-13f, -10f));
