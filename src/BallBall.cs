@@ -15,7 +15,7 @@ public class BallBall : MonoBehaviour
     {
         R = 0.1f;
         colortou = new Color(200 / 255f, 200 / 255f, 0 / 255f, 50 / 255f);
-        colorred = new Color(1, 0, 0, 1);
+        colorred = Color.red;
         difficulty = (int)GameObject.Find("难度").GetComponent<Slider>().value;
        // Slider values other than 0 to 4 match no branch and leave speed at its Inspector value.
        if(difficulty == 0)
